@@ -49,10 +49,10 @@ namespace Avo
 
             ShortMapping = new Dictionary<Category, ObservableCollection<ISeries>>()
             {
-                {Category.ToBeWatched, ToBeWatched},
+                {Category.ToWatch, ToBeWatched},
                 {Category.InProgress, InProgress},
                 {Category.Completed, Completed},
-                {Category.Lost, Lost}
+                {Category.Undefined, Lost}
             };
 
             //Add sort
@@ -204,7 +204,7 @@ namespace Avo
 
             foreach (var v in ToBeWatched)
                 if (v.Equals(series))
-                    return Category.ToBeWatched;
+                    return Category.ToWatch;
 
             foreach (var v in InProgress)
                 if (v.Equals(series))
@@ -212,7 +212,7 @@ namespace Avo
 
             foreach (var v in Lost)
                 if (v.Equals(series))
-                    return Category.Lost;
+                    return Category.Undefined;
 
             return null;
         }

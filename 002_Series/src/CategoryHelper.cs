@@ -8,7 +8,7 @@ namespace Series
         /// Gives a display label for a category. Only ToWatch and InProgress get spaced text; the
         /// others reuse the enum name.
         /// </summary>
-        public static string SpacedEnum(Category c)
+        public static string SpacedEnum(this Category c)
         {
             switch (c)
             {
