@@ -92,6 +92,48 @@ namespace Series.Tests
         }
 
         [Fact]
+        public void LegacySaveAfterReadingWritesExactlyTheNewCollection()
+        {
+            File.WriteAllLines(PathOf("old.avdat"), new[] { "Naruto;ToWatch;8", "Bleach;InProgress", "One Piece", "Rated;Completed;" + 7.5 });
+            var loaded = new List<ISeries>();
+
+            using (var archive = new ArchiveManager(""))
+            {
+                archive.LoadChanged += (sender, e) => loaded.Add(e.Singleton);
+                archive.ChangeArchive(PathOf("old.avdat"));
+                archive.OpenArchive();
+                archive.ReadArchive();
+                Assert.Equal(7.5, loaded.Single(s => s.Name == "Rated").Rating);
+                loaded.RemoveAll(s => s.Name == "Bleach");
+                loaded.Add(new ISeries("Monster", Category.InProgress, 9));
+                archive.SaveArchive(Lists(loaded.ToArray()), false);
+            }
+
+            Assert.Equal(new[] { "Naruto;ToWatch;8", "Monster;InProgress;9", "Rated;Completed;" + 7.5, "One Piece;Undefined;0" }, File.ReadAllLines(PathOf("old.avdat")));
+        }
+
+        [Fact]
+        public void DecimalRatingSurvivesLegacyRoundTrip()
+        {
+            using (var archive = new ArchiveManager(PathOf("new.avdat")))
+            {
+                archive.OpenArchive();
+                archive.SaveArchive(Lists(new ISeries("Monster", Category.Completed, 7.5)), false);
+            }
+
+            Assert.Equal(7.5, Load(PathOf("new.avdat")).Single().Rating);
+        }
+
+        [Fact]
+        public void ValidExtensionChangesOnlyAnInvalidOne()
+        {
+            Assert.Equal(PathOf("a.avdat"), ArchiveManager.ValidExtension(PathOf("a.avdat"), false));
+            Assert.Equal(PathOf("a.avo"), ArchiveManager.ValidExtension(PathOf("a.avo"), true));
+            Assert.Equal(PathOf("a.avo"), ArchiveManager.ValidExtension(PathOf("a.txt"), false));
+            Assert.Equal(PathOf("a.avdat"), ArchiveManager.ValidExtension(PathOf("a.txt"), true));
+        }
+
+        [Fact]
         public void SaveWithUpgradeWritesAvoBesideLegacy()
         {
             File.WriteAllLines(PathOf("old.avdat"), new[] { "Naruto;ToWatch;8", "Bleach;InProgress" });

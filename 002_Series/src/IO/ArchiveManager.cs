@@ -342,7 +342,7 @@ namespace Series.IO
             Uri uri = new Uri(filename);
             string extension = Path.GetExtension(uri.LocalPath);
             string value = filename;
-            if (extension != ".avo" || extension != ".avdat")
+            if (extension != ".avo" && extension != ".avdat")
             {
                 if (legacy)
                     value = Path.ChangeExtension(value, "avdat");

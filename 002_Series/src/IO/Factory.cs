@@ -27,7 +27,8 @@ namespace Series.IO
             System.IO.StreamReader reader;
             try
             {
-                reader = new StreamReader(filename);
+                // Closing the reader closes the stream only when the caller hands it over.
+                reader = new StreamReader(filename, System.Text.Encoding.UTF8, true, 1024, !IsOwner);
             }
             catch (Exception ex)
             {
@@ -43,10 +44,9 @@ namespace Series.IO
                     if (split.Length == 3)
                     {
                         Category cat;
-                        int rate;
-                        // In the three-field form the rating must be an integer, so a text such as
-                        // "7.5" drops the whole line.
-                        if (Enum.TryParse<Category>(split[1], out cat) && Int32.TryParse(split[2], out rate))
+                        double rate;
+                        // The rating may have decimals, as WriteLegacy writes it.
+                        if (Enum.TryParse<Category>(split[1], out cat) && Double.TryParse(split[2], out rate))
                         {
                             ISeries ias = new ISeries(split[0], cat, rate);
                             yield return ias;
@@ -107,7 +107,8 @@ namespace Series.IO
 
         public static void WriteLegacy(FileStream fs, IEnumerable<ISeries> collection)
         {
-
+            // The whole collection is written from the start, whatever was read before.
+            fs.Position = 0;
             StreamWriter boutPipe = new StreamWriter(fs);
             foreach (ISeries ias in collection)
             {
