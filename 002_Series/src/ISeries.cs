@@ -102,6 +102,16 @@ namespace Series
             NotifyPropertyChanged("CurrentSeason");
         }
 
+        /// <summary>
+        /// The XML holds the current season twice, so after reading, its entry in Seasons is
+        /// replaced by the copy read as CurrentSeason, making the two one object again.
+        /// </summary>
+        [System.Runtime.Serialization.OnDeserialized]
+        private void JoinCurrentSeason(System.Runtime.Serialization.StreamingContext context)
+        {
+            Seasons.Find(CurrentSeason).Value = CurrentSeason;
+        }
+
         public ISeries(string name, Category cat) : this(name, cat, 0) { }
         public ISeries(string name, Category cat, double rating)
         {

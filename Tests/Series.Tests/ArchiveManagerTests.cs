@@ -80,6 +80,26 @@ namespace Series.Tests
         }
 
         [Fact]
+        public void SeasonProgressMadeAfterReopeningStaysWithTheSeason()
+        {
+            var series = new ISeries("Bleach", Category.InProgress);
+            series.NavigateTo(2);
+            series.CurrentSeason.CurrentEpisode = 5;
+            using (var archive = new ArchiveManager(PathOf("list.avo")))
+            {
+                archive.OpenArchive();
+                archive.SaveArchive(Lists(series), false);
+            }
+
+            var loaded = Load(PathOf("list.avo")).Single();
+            Assert.Same(loaded.Seasons.Last.Value, loaded.CurrentSeason);
+            loaded.CurrentSeason.CurrentEpisode = 6;
+            loaded.NavigateTo(1);
+            loaded.NavigateTo(2);
+            Assert.Equal(6, loaded.CurrentSeason.CurrentEpisode);
+        }
+
+        [Fact]
         public void LegacyLinesReadInAllThreeForms()
         {
             File.WriteAllLines(PathOf("old.avdat"), new[] { "Naruto;ToWatch;8", "Bleach;InProgress", "One Piece", "Skipped;Nowhere", "Too;many;fields;here" });
