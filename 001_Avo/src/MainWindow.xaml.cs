@@ -396,6 +396,7 @@ namespace Avo
         private void EditSeries(object sender, RoutedEventArgs e)
         {
             EditSeries(ContainerWithFocus);
+            NeedToSave = true;
         }
 
         #region Add/Remove
@@ -410,6 +411,7 @@ namespace Avo
             }
             var u = UndoQueue.Pop();
             Helper.SmartMove(u.Value, u.Key);
+            NeedToSave = true;
             if (UndoQueue.Count == 0)
             {
                 UndoMenu.IsEnabled = false;
@@ -597,6 +599,7 @@ namespace Avo
             if (ContainerWithFocus != null && ContainerWithFocus.SelectedIndex != -1)
             {
                 Helper.SmartDelete(ContainerWithFocus.SelectedItems.OfType<ISeries>().ToList());
+                NeedToSave = true;
             }
         }
 
