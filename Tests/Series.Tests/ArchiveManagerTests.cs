@@ -45,6 +45,24 @@ namespace Series.Tests
             return loaded;
         }
 
+        /// <summary>
+        /// Reads a legacy file, lets change alter what was read, then saves through the same open
+        /// archive, as the program does between opening and saving.
+        /// </summary>
+        private static void ReadThenSave(string filename, Action<List<ISeries>> change, bool upgrade)
+        {
+            var loaded = new List<ISeries>();
+            using (var archive = new ArchiveManager(""))
+            {
+                archive.LoadChanged += (sender, e) => loaded.Add(e.Singleton);
+                archive.ChangeArchive(filename);
+                archive.OpenArchive();
+                archive.ReadArchive();
+                change(loaded);
+                archive.SaveArchive(Lists(loaded.ToArray()), upgrade);
+            }
+        }
+
         private static List<List<ISeries>> Lists(params ISeries[] series)
         {
             // One list a category, in the order CollectionHelper enumerates them.
@@ -115,19 +133,13 @@ namespace Series.Tests
         public void LegacySaveAfterReadingWritesExactlyTheNewCollection()
         {
             File.WriteAllLines(PathOf("old.avdat"), new[] { "Naruto;ToWatch;8", "Bleach;InProgress", "One Piece", "Rated;Completed;" + 7.5 });
-            var loaded = new List<ISeries>();
 
-            using (var archive = new ArchiveManager(""))
+            ReadThenSave(PathOf("old.avdat"), loaded =>
             {
-                archive.LoadChanged += (sender, e) => loaded.Add(e.Singleton);
-                archive.ChangeArchive(PathOf("old.avdat"));
-                archive.OpenArchive();
-                archive.ReadArchive();
                 Assert.Equal(7.5, loaded.Single(s => s.Name == "Rated").Rating);
                 loaded.RemoveAll(s => s.Name == "Bleach");
                 loaded.Add(new ISeries("Monster", Category.InProgress, 9));
-                archive.SaveArchive(Lists(loaded.ToArray()), false);
-            }
+            }, false);
 
             Assert.Equal(new[] { "Naruto;ToWatch;8", "Monster;InProgress;9", "Rated;Completed;" + 7.5, "One Piece;Undefined;0" }, File.ReadAllLines(PathOf("old.avdat")));
         }
@@ -157,16 +169,8 @@ namespace Series.Tests
         public void SaveWithUpgradeWritesAvoBesideLegacy()
         {
             File.WriteAllLines(PathOf("old.avdat"), new[] { "Naruto;ToWatch;8", "Bleach;InProgress" });
-            var loaded = new List<ISeries>();
 
-            using (var archive = new ArchiveManager(""))
-            {
-                archive.LoadChanged += (sender, e) => loaded.Add(e.Singleton);
-                archive.ChangeArchive(PathOf("old.avdat"));
-                archive.OpenArchive();
-                archive.ReadArchive();
-                archive.SaveArchive(Lists(loaded.ToArray()), true);
-            }
+            ReadThenSave(PathOf("old.avdat"), loaded => { }, true);
 
             Assert.Equal(new[] { "Naruto;ToWatch;8", "Bleach;InProgress" }, File.ReadAllLines(PathOf("old.avdat")));
             Assert.Equal(new[] { "Naruto", "Bleach" }, Load(PathOf("old.avo")).Select(s => s.Name));
