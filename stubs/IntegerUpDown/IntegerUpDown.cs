@@ -32,7 +32,7 @@ namespace Xceed.Wpf.Toolkit
             // The text is left alone while it already reads as the new value, so typing is not
             // disturbed.
             int typed;
-            if (!(int.TryParse(box.Text, out typed) && (int?)typed == (int?)e.NewValue))
+            if (!(int.TryParse(box.Text, out typed) && typed == (int?)e.NewValue))
             {
                 box.Text = e.NewValue == null ? "" : e.NewValue.ToString();
             }
