@@ -105,7 +105,7 @@ namespace Series
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (!obj.GetType().Equals(this.GetType()))
+            if (obj == null || !obj.GetType().Equals(this.GetType()))
                 return false;
             else
             {

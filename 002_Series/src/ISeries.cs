@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 
 
 namespace Series
@@ -38,7 +39,7 @@ namespace Series
                 if (value != _cat)
                 {
                     _cat = value;
-                    NotifyPropertyChanged("Category");
+                    NotifyPropertyChanged("Destination");
                 }
             }
         }
@@ -143,7 +144,7 @@ namespace Series
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (base.GetType() != obj.GetType())
+            if (obj == null || base.GetType() != obj.GetType())
                 return false;
             else
             {
@@ -154,12 +155,13 @@ namespace Series
 
         public override int GetHashCode()
         {
-            return Name.GetHashCode();
+            // Hashed ignoring case, as Equals compares.
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(Name);
         }
 
         /// <summary>
         /// Requires exactly three ';'-separated fields. The category is matched ignoring case, and
-        /// the rating may have decimals. On failure, anime is null.
+        /// the rating may have decimals, written with a dot. On failure, anime is null.
         /// </summary>
         public static bool TryParse(string line, out ISeries anime)
         {
@@ -169,7 +171,7 @@ namespace Series
             {
                 Category cat;
                 double rating;
-                if (Enum.TryParse<Category>(split[1], true, out cat) && Double.TryParse(split[2], out rating))
+                if (Enum.TryParse<Category>(split[1], true, out cat) && Double.TryParse(split[2], NumberStyles.Float, CultureInfo.InvariantCulture, out rating))
                 {
                     anime = new ISeries(split[0], cat, rating);
                     return true;

@@ -29,8 +29,10 @@ namespace Series.Tests
         private static List<ISeries> Load(string filename)
         {
             var loaded = new List<ISeries>();
+            var completed = false;
             using (var archive = new ArchiveManager("", false, false))
             {
+                archive.LoadCompleted += sender => completed = true;
                 archive.LoadChanged += (sender, e) =>
                 {
                     if (e.Legacy)
@@ -42,6 +44,7 @@ namespace Series.Tests
                 Assert.True(archive.OpenArchive());
                 archive.ReadArchive();
             }
+            Assert.True(completed);
             return loaded;
         }
 
@@ -132,7 +135,7 @@ namespace Series.Tests
         [Fact]
         public void LegacySaveAfterReadingWritesExactlyTheNewCollection()
         {
-            File.WriteAllLines(PathOf("old.avdat"), new[] { "Naruto;ToWatch;8", "Bleach;InProgress", "One Piece", "Rated;Completed;" + 7.5 });
+            File.WriteAllLines(PathOf("old.avdat"), new[] { "Naruto;ToWatch;8", "Bleach;InProgress", "One Piece", "Rated;Completed;7.5" });
 
             ReadThenSave(PathOf("old.avdat"), loaded =>
             {
@@ -141,7 +144,7 @@ namespace Series.Tests
                 loaded.Add(new ISeries("Monster", Category.InProgress, 9));
             }, false);
 
-            Assert.Equal(new[] { "Naruto;ToWatch;8", "Monster;InProgress;9", "Rated;Completed;" + 7.5, "One Piece;Undefined;0" }, File.ReadAllLines(PathOf("old.avdat")));
+            Assert.Equal(new[] { "Naruto;ToWatch;8", "Monster;InProgress;9", "Rated;Completed;7.5", "One Piece;Undefined;0" }, File.ReadAllLines(PathOf("old.avdat")));
         }
 
         [Fact]

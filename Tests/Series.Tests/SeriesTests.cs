@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Series;
 using Xunit;
@@ -40,13 +41,25 @@ namespace Series.Tests
         {
             ISeries anime;
 
-            Assert.True(ISeries.TryParse("Monster;completed;" + 7.5, out anime));
+            Assert.True(ISeries.TryParse("Monster;completed;7.5", out anime));
             Assert.Equal(Category.Completed, anime.Destination);
             Assert.Equal(7.5, anime.Rating);
             Assert.False(ISeries.TryParse("Monster;Completed", out anime));
             Assert.Null(anime);
             Assert.False(ISeries.TryParse("Monster;Completed;good", out anime));
             Assert.False(ISeries.TryParse("Monster;Elsewhere;7", out anime));
+        }
+
+        [Fact]
+        public void MovingASeriesNotifiesItsDestination()
+        {
+            var series = new ISeries("Naruto", Category.ToWatch);
+            var changed = new List<string>();
+            series.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+            series.Destination = Category.InProgress;
+
+            Assert.Equal(new[] { "Destination" }, changed);
         }
 
         [Fact]

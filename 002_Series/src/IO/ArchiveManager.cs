@@ -144,13 +144,16 @@ namespace Series.IO
             foreach (var anime in Factory.ReadLegacy(file, false))
             {
                 // The legacy format gives no count up front, so Total grows with each item and
-                // always equals Count's intended value, here left at zero.
+                // always equals Count.
                 e.Total += 1;
+                e.Count += 1;
                 e.Singleton = anime;
                 LoadProgressChanging(e);
                 if (e.Cancel)
                     break;
             }
+            if (LoadCompleted != null)
+                LoadCompleted(this);
         }
 
         /// <summary>
@@ -173,7 +176,14 @@ namespace Series.IO
             // Legacy is recomputed from the current Archive path, so after an upgrade the tar
             // writer is used.
             if (Legacy)
+            {
                 Factory.WriteLegacy(file, GetISeries(collections));
+                var e = new SaveProgressArgs();
+                e.Legacy = true;
+                SaveProgressChanging(e);
+                if (SaveCompleted != null)
+                    SaveCompleted(this);
+            }
             else
                 WriteToTar(GetStreams(collections));
         }

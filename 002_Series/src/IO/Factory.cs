@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace Series.IO
@@ -45,8 +46,8 @@ namespace Series.IO
                     {
                         Category cat;
                         double rate;
-                        // The rating may have decimals, as WriteLegacy writes it.
-                        if (Enum.TryParse<Category>(split[1], out cat) && Double.TryParse(split[2], out rate))
+                        // The rating may have decimals, written with a dot as WriteLegacy writes it.
+                        if (Enum.TryParse<Category>(split[1], out cat) && Double.TryParse(split[2], NumberStyles.Float, CultureInfo.InvariantCulture, out rate))
                         {
                             ISeries ias = new ISeries(split[0], cat, rate);
                             yield return ias;
@@ -114,7 +115,7 @@ namespace Series.IO
             {
                 // A ';' in a name is replaced so that splitting the line on ';' still gives
                 // exactly three fields.
-                boutPipe.WriteLine(ias.Name.Replace(';', '\0') + ';' + ias.Destination + ';' + ias.Rating);
+                boutPipe.WriteLine(ias.Name.Replace(';', '\0') + ';' + ias.Destination + ';' + ias.Rating.ToString(CultureInfo.InvariantCulture));
             }
             boutPipe.Flush();
             // Cuts off any older, longer content left past the new end when an existing file is
