@@ -187,9 +187,14 @@ namespace Avo
             // The lists are cleared first because loading adds to them through SmartAdd rather
             // than replacing them.
             Helper.ClearCollections();
+            UndoQueue = new SpecialStack<KeyValuePair<Category, List<ISeries>>>(UndoQueue.MaxItems);
+            UndoMenu.IsEnabled = false;
             Archive.ChangeArchive(filename);
-            Archive.OpenArchive();
-            Archive.ReadArchive();
+            // A file that can't be opened is reported through FileError and not read.
+            if (Archive.OpenArchive())
+            {
+                Archive.ReadArchive();
+            }
             Title = "Avo - \"" + Path.GetFileNameWithoutExtension(filename) + "\"";
         }
 
@@ -227,6 +232,8 @@ namespace Avo
                 return;
             }
             Helper.ClearCollections();
+            UndoQueue = new SpecialStack<KeyValuePair<Category, List<ISeries>>>(UndoQueue.MaxItems);
+            UndoMenu.IsEnabled = false;
             Archive.Close();
             NeedToSave = false;
         }
@@ -395,6 +402,10 @@ namespace Avo
 
         private void EditSeries(object sender, RoutedEventArgs e)
         {
+            if (ContainerWithFocus == null)
+            {
+                return;
+            }
             EditSeries(ContainerWithFocus);
             NeedToSave = true;
         }
@@ -449,6 +460,10 @@ namespace Avo
         /// <param name="dest">the destination category</param>
         private void MoveFromXToY(Category origin, Category dest)
         {
+            if (ContainerWithFocus == null)
+            {
+                return;
+            }
             // The selection is copied before the move, because moving the series takes them out of
             // this list and its selection.
             List<ISeries> movable = ContainerWithFocus.SelectedItems.OfType<ISeries>().ToList();
@@ -605,6 +620,10 @@ namespace Avo
 
         private void ProgressSeason(object sender, RoutedEventArgs e)
         {
+            if (ContainerWithFocus == null)
+            {
+                return;
+            }
             foreach (ISeries s in ContainerWithFocus.SelectedItems.OfType<ISeries>())
             {
                 // Moves on to the next season number and starts it at episode 1, for example
@@ -617,6 +636,10 @@ namespace Avo
 
         private void ProgressEpisode(object sender, RoutedEventArgs e)
         {
+            if (ContainerWithFocus == null)
+            {
+                return;
+            }
             foreach (ISeries s in ContainerWithFocus.SelectedItems.OfType<ISeries>())
             {
                 s.CurrentSeason.CurrentEpisode += 1;
