@@ -47,8 +47,7 @@ namespace Series.IO
         FileStream file;
         #endregion
 
-        bool IsOpenField;
-        public bool IsOpen { get { return this.IsOpenField; } private set { this.IsOpenField = value; } }
+        public bool IsOpen { get; private set; }
 
         /// <summary>
         /// Gets if this instance's archive is a legacy one.
@@ -224,8 +223,8 @@ namespace Series.IO
                 // The tar reader must not close the shared FileStream, since later loads and saves
                 // use it; only the reader itself is closed below.
                 astream.IsStreamOwner = false;
-                TarEntry entry2;
-                while ((entry2 = astream.GetNextEntry()) != null)
+                TarEntry entry;
+                while ((entry = astream.GetNextEntry()) != null)
                 {
                     var stream = new MemoryStream();
                     astream.CopyEntryContents(stream);
@@ -261,10 +260,10 @@ namespace Series.IO
                             var length = item.Length;
                             // Entries are named 0.xml, 1.xml, ... in the order the collections are
                             // enumerated; load order follows this numbering.
-                            var entry1 = TarEntry.CreateTarEntry(pos++ + ".xml");
-                            entry1.Size = length;
+                            var entry = TarEntry.CreateTarEntry(pos++ + ".xml");
+                            entry.Size = length;
 
-                            astream.PutNextEntry(entry1);
+                            astream.PutNextEntry(entry);
 
                             // Copies in 32 KiB chunks; the entry Size was set from the full length
                             // beforehand, and the tar stream expects exactly that many bytes.
@@ -299,13 +298,13 @@ namespace Series.IO
             using (var tarFileStream = new FileStream(tarFileName, FileMode.Open, FileAccess.Read))
             {
                 var astream = new TarInputStream(tarFileStream);
-                TarEntry entry2;
-                while ((entry2 = astream.GetNextEntry()) != null)
+                TarEntry entry;
+                while ((entry = astream.GetNextEntry()) != null)
                 {
                     var stream = new MemoryStream();
                     astream.CopyEntryContents(stream);
                     stream.Position = 0;
-                    yield return new KeyValuePair<string, MemoryStream>(entry2.Name, stream);
+                    yield return new KeyValuePair<string, MemoryStream>(entry.Name, stream);
                 }
             }
         }
@@ -323,10 +322,10 @@ namespace Series.IO
                         using (var memorystream = item.Value)
                         {
                             var length = memorystream.Length;
-                            var entry1 = TarEntry.CreateTarEntry(item.Key);
-                            entry1.Size = length;
+                            var entry = TarEntry.CreateTarEntry(item.Key);
+                            entry.Size = length;
 
-                            astream.PutNextEntry(entry1);
+                            astream.PutNextEntry(entry);
 
                             var data = new byte[32 * 1024];
                             int count;

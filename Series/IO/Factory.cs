@@ -22,14 +22,14 @@ namespace Series.IO
         /// skipped without notice when it has more than three fields or when its category or rating
         /// does not parse.
         /// </summary>
-        public static IEnumerable<ISeries> ReadLegacy(FileStream filename, bool IsOwner = false)
+        public static IEnumerable<ISeries> ReadLegacy(FileStream fs, bool IsOwner = false)
         {
             #region parser
             System.IO.StreamReader reader;
             try
             {
                 // Closing the reader closes the stream only when the caller hands it over.
-                reader = new StreamReader(filename, System.Text.Encoding.UTF8, true, 1024, !IsOwner);
+                reader = new StreamReader(fs, System.Text.Encoding.UTF8, true, 1024, !IsOwner);
             }
             catch (Exception ex)
             {
@@ -110,14 +110,14 @@ namespace Series.IO
         {
             // The whole collection is written from the start, whatever was read before.
             fs.Position = 0;
-            StreamWriter boutPipe = new StreamWriter(fs);
+            StreamWriter writer = new StreamWriter(fs);
             foreach (ISeries ias in collection)
             {
                 // A ';' in a name is replaced so that splitting the line on ';' still gives
                 // exactly three fields.
-                boutPipe.WriteLine(ias.Name.Replace(';', '\0') + ';' + ias.Destination + ';' + ias.Rating.ToString(CultureInfo.InvariantCulture));
+                writer.WriteLine(ias.Name.Replace(';', '\0') + ';' + ias.Destination + ';' + ias.Rating.ToString(CultureInfo.InvariantCulture));
             }
-            boutPipe.Flush();
+            writer.Flush();
             // Cuts off any older, longer content left past the new end when an existing file is
             // overwritten.
             fs.SetLength(fs.Position);

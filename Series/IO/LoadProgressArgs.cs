@@ -32,7 +32,7 @@ namespace Series.IO
         ///<summary>The series in case of a singleton</summary>
         public ISeries Singleton { get { return singleton; } internal set { singleton = value; } }
         ///<summary>Progress (fraction of Total)</summary>
-        public double Progress { get { return ((double)Count / (double)Total); } }
+        public double Progress { get { return ((double)Count / Total); } }
 
         private long count = 0;
         ///<summary>The current item number</summary>
@@ -62,7 +62,7 @@ namespace Series.IO
         public bool Legacy { get { return bLegacy; } internal set { bLegacy = value; } }
 
         ///<summary>Progress (fraction of Total)</summary>
-        public double Progress { get { return ((double)Count / (double)Total); } }
+        public double Progress { get { return ((double)Count / Total); } }
 
         private long count = 0;
         ///<summary>The current item number</summary>
