@@ -219,9 +219,7 @@ namespace Avo
 
         private ICollectionView GetView(ObservableCollection<ISeries> c)
         {
-            var res = CollectionViewSource.GetDefaultView(c);
-
-            return res;
+            return CollectionViewSource.GetDefaultView(c);
         }
 
         /// <summary>

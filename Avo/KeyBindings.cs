@@ -22,7 +22,7 @@ namespace Avo
                 if (_newseries == null)
                 {
                     // Ctrl+Shift+N, kept apart from New's Ctrl+N by Shift.
-                    dowork(new KeyGesture(Key.N, ModifierKeys.Control | ModifierKeys.Shift), out _newseries);
+                    CreateCommand(new KeyGesture(Key.N, ModifierKeys.Control | ModifierKeys.Shift), out _newseries);
                 }
 
                 return _newseries;
@@ -35,7 +35,7 @@ namespace Avo
                 if (_nextEpisode == null)
                 {
                     // Ctrl+Shift+X.
-                    dowork(new KeyGesture(Key.X, ModifierKeys.Control | ModifierKeys.Shift), out _nextEpisode);
+                    CreateCommand(new KeyGesture(Key.X, ModifierKeys.Control | ModifierKeys.Shift), out _nextEpisode);
                 }
 
                 return _nextEpisode;
@@ -48,7 +48,7 @@ namespace Avo
                 if (_nextSeason == null)
                 {
                     // Ctrl+Shift+Z, kept apart from Undo's Ctrl+Z by Shift.
-                    dowork(new KeyGesture(Key.Z, ModifierKeys.Control | ModifierKeys.Shift), out _nextSeason);
+                    CreateCommand(new KeyGesture(Key.Z, ModifierKeys.Control | ModifierKeys.Shift), out _nextSeason);
                 }
 
                 return _nextSeason;
@@ -61,7 +61,7 @@ namespace Avo
                 if (_saveas == null)
                 {
                     // Alt+Shift+S.
-                    dowork(new KeyGesture(Key.S, ModifierKeys.Alt | ModifierKeys.Shift), out _saveas);
+                    CreateCommand(new KeyGesture(Key.S, ModifierKeys.Alt | ModifierKeys.Shift), out _saveas);
                 }
 
                 return _saveas;
@@ -73,7 +73,7 @@ namespace Avo
             {
                 if (_new == null)
                 {
-                    dowork(new KeyGesture(Key.N, ModifierKeys.Control), out _new);
+                    CreateCommand(new KeyGesture(Key.N, ModifierKeys.Control), out _new);
                 }
 
                 return _new;
@@ -85,7 +85,7 @@ namespace Avo
             {
                 if (_undo == null)
                 {
-                    dowork(new KeyGesture(Key.Z, ModifierKeys.Control), out _undo);
+                    CreateCommand(new KeyGesture(Key.Z, ModifierKeys.Control), out _undo);
                 }
 
                 return _undo;
@@ -98,7 +98,7 @@ namespace Avo
                 if (_preferences == null)
                 {
                     // Ctrl+Alt+P.
-                    dowork(new KeyGesture(Key.P, ModifierKeys.Alt | ModifierKeys.Control), out _preferences);
+                    CreateCommand(new KeyGesture(Key.P, ModifierKeys.Alt | ModifierKeys.Control), out _preferences);
                 }
 
                 return _preferences;
@@ -108,11 +108,11 @@ namespace Avo
         /// <summary>
         /// Writes straight into the backing field passed as out.
         /// </summary>
-        private static void dowork(KeyGesture g, out RoutedCommand e)
+        private static void CreateCommand(KeyGesture gesture, out RoutedCommand command)
         {
-            e = new RoutedCommand();
+            command = new RoutedCommand();
             // The gesture raises the command only where a CommandBinding handles it.
-            e.InputGestures.Add(g);
+            command.InputGestures.Add(gesture);
         }
     }
 }

@@ -560,9 +560,9 @@ namespace Avo
             // The combo box order must match the Category enum values, because the selected index
             // is cast straight to a category.
             Category c = (Category)SeriesType.SelectedIndex;
-            string Name = NewSeries.Text;
+            string name = NewSeries.Text;
 
-            ISeries newseries = new ISeries(Name, c);
+            ISeries newseries = new ISeries(name, c);
             // SmartAdd returns false when the series already exists; the text box is then left
             // filled so the user can change the name.
             if (Helper.SmartAdd(newseries))
